@@ -1,0 +1,78 @@
+using UnityEngine;
+using System;
+
+#pragma warning disable 219
+
+
+/// <summary>
+/// Gives this car's second material one of seven opaque colours when it starts.
+/// </summary>
+[Serializable]
+public class RandomCarColor05 : MonoBehaviour
+{
+	private int[] rgbArr1;
+
+	private int[] rgbArr2;
+
+	private int[] rgbArr3;
+
+	private int[] rgbArr4;
+
+	private int[] rgbArr5;
+
+	private int[] rgbArr6;
+
+	private int[] rgbArr7;
+
+	public RandomCarColor05()
+	{
+		rgbArr1 = new[] { 14, 98, 73, 255 };
+		rgbArr2 = new[] { 86, 158, 29, 255 };
+		rgbArr3 = new[] { 146, 132, 13, 255 };
+		rgbArr4 = new[] { 116, 55, 8, 255 };
+		rgbArr5 = new[] { 34, 106, 158, 255 };
+		rgbArr6 = new[] { 17, 38, 114, 255 };
+		rgbArr7 = new[] { 65, 82, 5, 255 };
+	}
+
+	public virtual void Start()
+	{
+		// The integer overload excludes the upper bound, so the result is 0 to 6 with one value
+		// per palette entry.
+		int num = UnityEngine.Random.Range(0, 7);
+		if (num == 0)
+		{
+			// Index 1 is the second material slot. The renderer must have at least two materials
+			// or this throws.
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr1[0], (byte)rgbArr1[1], (byte)rgbArr1[2], (byte)rgbArr1[3]);
+		}
+		if (num == 1)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr2[0], (byte)rgbArr2[1], (byte)rgbArr2[2], (byte)rgbArr2[3]);
+		}
+		if (num == 2)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr3[0], (byte)rgbArr3[1], (byte)rgbArr3[2], (byte)rgbArr3[3]);
+		}
+		if (num == 3)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr4[0], (byte)rgbArr4[1], (byte)rgbArr4[2], (byte)rgbArr4[3]);
+		}
+		if (num == 4)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr5[0], (byte)rgbArr5[1], (byte)rgbArr5[2], (byte)rgbArr5[3]);
+		}
+		if (num == 5)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr6[0], (byte)rgbArr6[1], (byte)rgbArr6[2], (byte)rgbArr6[3]);
+		}
+		if (num == 6)
+		{
+			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr7[0], (byte)rgbArr7[1], (byte)rgbArr7[2], (byte)rgbArr7[3]);
+		}
+	}
+	
+	public virtual void Update()
+	{
+	}
+}
