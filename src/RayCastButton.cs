@@ -171,9 +171,9 @@ public class RayCastButton : MonoBehaviour
             carStrip1 = GameObject.Find("CarStrip");
             if (isMoveL)
             {
-                // The mirror of the right move, running while x is below CarPosition. The two
-                // tests exclude each other, so even with both flags set at most one of them moves
-                // the strip in a frame. At exactly CarPosition neither moves it.
+                // The mirror of the right move, running while x is below CarPosition. A tap on
+                // one arrow clears the other's flag, so a strip that stops one step past its slot
+                // is not pulled back and forth.
                 if (!(carStrip1.transform.position.x >= CarPosition))
                     carStrip1.transform.Translate(-Vector3.forward * Time.deltaTime * 400);
             }
@@ -377,6 +377,7 @@ public class RayCastButton : MonoBehaviour
                         CarPosition = -289;
 
                     isMoveR = true;
+                    isMoveL = false;
                     MainController.carNumber = buttonCount;
                     // The index goes to MainController.carNumber and is saved under the "Color"
                     // key, so the choice survives restarts. Indexes 0 to 3 match the four strip
@@ -403,6 +404,7 @@ public class RayCastButton : MonoBehaviour
                     MainController.carNumber = buttonCount;
                     PlayerPrefs.SetInt("Color", buttonCount);
                     isMoveL = true;
+                    isMoveR = false;
                 }
                 if (Buttonhit.collider.tag == "CarStrip")
                 {
