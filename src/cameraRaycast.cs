@@ -1,0 +1,15 @@
+using UnityEngine;
+using System;
+
+#pragma warning disable 219
+
+
+/// <summary>
+/// The level camera's state. RayCastButton reads isCamMove when it swaps the gear displays.
+/// </summary>
+[Serializable]
+public class cameraRaycast : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool isCamMove;
+}
