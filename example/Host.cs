@@ -116,7 +116,7 @@ public static class Host
 	static string Describe(GameObject o)
 	{
 		Vector3 p = o.transform.position;
-		string text = o.name + ": " + (o.activeSelf ? "active" : "inactive") + ", at " + p.x.ToString("0.##") + " " + p.y + " " + p.z.ToString("0.##");
+		string text = o.name + ": " + (o.activeSelf ? "active" : "inactive") + ", at " + p.x.ToString("0.##") + " " + p.y.ToString("0.##") + " " + p.z.ToString("0.##");
 		if (o.renderer != null)
 		{
 			text += ", renderer " + (o.renderer.enabled ? "shown" : "hidden");
