@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 
 #pragma warning disable 219
 
@@ -85,7 +84,7 @@ public class LevelClear : MonoBehaviour
 			{
 				MainController.isNextLevel = true;
 			}
-			string text5 = Boo.Lang.Runtime.RuntimeServices.op_Addition(text3, (object)num); 
+			string text5 = text3 + num; 
 			Application.LoadLevel(text5);
 		}
 		if (GUI.Button(crashMessageBtn2, crashMesgBtnTexture2, text2) && Input.touchCount == 1)
@@ -175,10 +174,10 @@ public class LevelClear : MonoBehaviour
 			string loadedLevelName2 = Application.loadedLevelName;
 			string text2 = loadedLevelName2.Substring(9, loadedLevelName2.Length - 9);
 			// Star key, for example "Lock_12". The unlock key for the following level is "Lock13".
-			string text3 = Boo.Lang.Runtime.RuntimeServices.op_Addition(LevelStar, text2);
+			string text3 = LevelStar + text2;
 			int num3 = int.Parse(text2);
 			num3++;
-			string text4 = Boo.Lang.Runtime.RuntimeServices.op_Addition(levelName, (object)num3);
+			string text4 = levelName + num3;
 			// GetInt returns 0 for a missing key, so any first clear with at least one star is
 			// saved.
 			int @int = PlayerPrefs.GetInt(text3);

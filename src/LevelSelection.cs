@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 
 #pragma warning disable 219
 
@@ -28,7 +27,7 @@ public class LevelSelection : MonoBehaviour
 		// active at start.
 		for (int i = 2; i <= 45; i++)
 		{
-			string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(levelName, (object)i);
+			string text = levelName + i;
 			int @int = PlayerPrefs.GetInt(text);
 			GameObject gameObject = GameObject.Find(text);
 			if (@int == 1)
@@ -38,7 +37,7 @@ public class LevelSelection : MonoBehaviour
 		}
 		for (int j = 1; j <= 45; j++)
 		{
-			string text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(LevelStar, (object)j);
+			string text2 = LevelStar + j;
 			int int2 = PlayerPrefs.GetInt(text2);
 			GameObject gameObject2 = GameObject.Find(text2);
 			if (int2 > 0)
