@@ -31,9 +31,9 @@ public class LevelClear : MonoBehaviour
 
 	private int starVal;
 
-	private string levelName;
+	private string lockKeyPrefix;
 
-	private string LevelStar;
+	private string starKeyPrefix;
 
 	/// <summary>
 	/// Assigned from the "IntroSound" lookup on each button press and at level clear; that object
@@ -56,13 +56,13 @@ public class LevelClear : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		string text = string.Empty;
-		string text2 = string.Empty;
-		GUI.Box(crashMessage, crashMesgTexture, text);
+		string boxStyle = string.Empty;
+		string buttonStyle = string.Empty;
+		GUI.Box(crashMessage, crashMesgTexture, boxStyle);
 		// starVal is 0 to 3, so crashMesgStarTexture needs four entries.
-		GUI.Box(crashMesgStar, crashMesgStarTexture[starVal], text);
+		GUI.Box(crashMesgStar, crashMesgStarTexture[starVal], boxStyle);
 		// Requires exactly one touch, so a mouse click (touchCount 0) never triggers it.
-		if (GUI.Button(crashMessageBtn1, crashMesgBtnTexture1, text2) && Input.touchCount == 1)
+		if (GUI.Button(crashMessageBtn1, crashMesgBtnTexture1, buttonStyle) && Input.touchCount == 1)
 		{
 			go = GameObject.Find("IntroSound");
 			if (!soundSettings.isMusicOn)
@@ -72,22 +72,20 @@ public class LevelClear : MonoBehaviour
 			MainController.isSelected = false;
 			// Restore normal time before loading, because the clear in Update froze it at 0.
 			Time.timeScale = 1f;
-			string text3 = "loadLevel";
 			string loadedLevelName = Application.loadedLevelName;
 			// Skips the 9-character "loadLevel" prefix, so "loadLevel12" gives "12". int.Parse
 			// throws if the scene name does not follow that pattern.
-			string text4 = loadedLevelName.Substring(9, loadedLevelName.Length - 9);
-			int num = int.Parse(text4);
-			num++;
+			string levelNumber = loadedLevelName.Substring(9, loadedLevelName.Length - 9);
+			int nextLevel = int.Parse(levelNumber);
+			nextLevel++;
 			// From level 16 onward the next level is flagged in MainController.
-			if (num >= 16)
+			if (nextLevel >= 16)
 			{
 				MainController.isNextLevel = true;
 			}
-			string text5 = text3 + num; 
-			Application.LoadLevel(text5);
+			Application.LoadLevel("loadLevel" + nextLevel);
 		}
-		if (GUI.Button(crashMessageBtn2, crashMesgBtnTexture2, text2) && Input.touchCount == 1)
+		if (GUI.Button(crashMessageBtn2, crashMesgBtnTexture2, buttonStyle) && Input.touchCount == 1)
 		{
 			go = GameObject.Find("IntroSound");
 			if (!soundSettings.isMusicOn)
@@ -99,7 +97,7 @@ public class LevelClear : MonoBehaviour
 			Time.timeScale = 1f;
 			Application.LoadLevel("LevelSelection");
 		}
-		if (GUI.Button(crashMessageBtn3, crashMesgBtnTexture3, text2) && Input.touchCount == 1)
+		if (GUI.Button(crashMessageBtn3, crashMesgBtnTexture3, buttonStyle) && Input.touchCount == 1)
 		{
 			go = GameObject.Find("IntroSound");
 			if (!soundSettings.isMusicOn)
@@ -129,25 +127,24 @@ public class LevelClear : MonoBehaviour
 			// Pauses physics and timed updates while the result panel is up.
 			Time.timeScale = 0;
 			string loadedLevelName = Application.loadedLevelName;
-			string text = loadedLevelName.Substring(9, loadedLevelName.Length - 9);
-			int num = int.Parse(text);
-			float timeR = TimerLabel.timeR;
+			string levelNumber = loadedLevelName.Substring(9, loadedLevelName.Length - 9);
+			int level = int.Parse(levelNumber);
 			// gameTimeAllowed is indexed by level number minus one. A smaller difference earns
 			// more stars.
-			float num2 = TimerLabel.gameTimeAllowed[num - 1] - TimerLabel.timeR;
-			print(num2);
+			float timeUsed = TimerLabel.gameTimeAllowed[level - 1] - TimerLabel.timeR;
+			print(timeUsed);
 			// With 60 allowed: under 15 gives 3 stars, under 30 gives 2, under about 46.2 gives 1,
 			// otherwise 0.
-			if (!(num2 >= TimerLabel.gameTimeAllowed[num - 1] / 4))
+			if (!(timeUsed >= TimerLabel.gameTimeAllowed[level - 1] / 4))
 			{
 				starVal = 3;
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app&hl=en");
 			}
-			else if (!(num2 >= TimerLabel.gameTimeAllowed[num - 1] / 2))
+			else if (!(timeUsed >= TimerLabel.gameTimeAllowed[level - 1] / 2))
 			{
 				starVal = 2;
 			}
-			else if (!(num2 >= TimerLabel.gameTimeAllowed[num - 1] / 1.3f))
+			else if (!(timeUsed >= TimerLabel.gameTimeAllowed[level - 1] / 1.3f))
 			{
 				starVal = 1;
 			}
@@ -169,24 +166,24 @@ public class LevelClear : MonoBehaviour
 				crashMessageBtn2 = new Rect(345, 320, 200, 50);
 				crashMessageBtn3 = new Rect(575, 320, 200, 50);
 			}
-			levelName = "Lock";
-			LevelStar = "Lock_";
-			string loadedLevelName2 = Application.loadedLevelName;
-			string text2 = loadedLevelName2.Substring(9, loadedLevelName2.Length - 9);
+			lockKeyPrefix = "Lock";
+			starKeyPrefix = "Lock_";
+			string clearedLevelName = Application.loadedLevelName;
+			string clearedLevelNumber = clearedLevelName.Substring(9, clearedLevelName.Length - 9);
 			// Star key, for example "Lock_12". The unlock key for the following level is "Lock13".
-			string text3 = LevelStar + text2;
-			int num3 = int.Parse(text2);
-			num3++;
-			string text4 = levelName + num3;
+			string starKey = starKeyPrefix + clearedLevelNumber;
+			int nextLevel = int.Parse(clearedLevelNumber);
+			nextLevel++;
+			string unlockKey = lockKeyPrefix + nextLevel;
 			// GetInt returns 0 for a missing key, so any first clear with at least one star is
 			// saved.
-			int @int = PlayerPrefs.GetInt(text3);
+			int savedStars = PlayerPrefs.GetInt(starKey);
 			// Only a better score is saved, and that also unlocks the next level. A zero-star
 			// clear never unlocks.
-			if (starVal > @int)
+			if (starVal > savedStars)
 			{
-				PlayerPrefs.SetInt(text3, starVal);
-				PlayerPrefs.SetInt(text4, 1);
+				PlayerPrefs.SetInt(starKey, starVal);
+				PlayerPrefs.SetInt(unlockKey, 1);
 				PlayerPrefs.Save();
 			}
 		}

@@ -15,35 +15,35 @@ public class LevelSelection : MonoBehaviour
 
 	public int X;
 
-	private string levelName;
+	private string lockKeyPrefix;
 
-	private string LevelStar;
+	private string starKeyPrefix;
 
 	public virtual void Start()
 	{
-		levelName = "Lock";
-		LevelStar = "Lock_";
+		lockKeyPrefix = "Lock";
+		starKeyPrefix = "Lock_";
 		// Level 1 has no lock. GameObject.Find skips inactive objects, so each "LockN" must be
 		// active at start.
 		for (int i = 2; i <= 45; i++)
 		{
-			string text = levelName + i;
-			int @int = PlayerPrefs.GetInt(text);
-			GameObject gameObject = GameObject.Find(text);
-			if (@int == 1)
+			string lockName = lockKeyPrefix + i;
+			int unlocked = PlayerPrefs.GetInt(lockName);
+			GameObject lockObject = GameObject.Find(lockName);
+			if (unlocked == 1)
 			{
-				gameObject.gameObject.SetActive(false);
+				lockObject.SetActive(false);
 			}
 		}
 		for (int j = 1; j <= 45; j++)
 		{
-			string text2 = LevelStar + j;
-			int int2 = PlayerPrefs.GetInt(text2);
-			GameObject gameObject2 = GameObject.Find(text2);
-			if (int2 > 0)
+			string starName = starKeyPrefix + j;
+			int stars = PlayerPrefs.GetInt(starName);
+			GameObject starObject = GameObject.Find(starName);
+			if (stars > 0)
 			{
 				// Stored stars are 1 to 3, so starTexture needs three entries.
-				gameObject2.renderer.material.mainTexture = starTexture[int2 - 1];
+				starObject.renderer.material.mainTexture = starTexture[stars - 1];
 			}
 		}
 	}
