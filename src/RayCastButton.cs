@@ -80,11 +80,11 @@ public class RayCastButton : MonoBehaviour
             // IntroSound is looked up again on every OnGUI call while the dialog is shown.
             GameObject introSound = GameObject.Find("IntroSound");
 
-            string GUIStyle = string.Empty;
-            string Style = string.Empty;
+            string boxStyle = string.Empty;
+            string buttonStyle = string.Empty;
 
-            GUI.Box(crashMessage, crashMesgTexture, GUIStyle);
-            if (GUI.Button(crashMessageBtn1, crashMesgBtnTexture1, Style))
+            GUI.Box(crashMessage, crashMesgTexture, boxStyle);
+            if (GUI.Button(crashMessageBtn1, crashMesgBtnTexture1, buttonStyle))
             {
                 // GUI.Button reports the press, but the action also needs exactly one active
                 // touch. Mouse input leaves Input.touchCount at 0 and a second finger makes it 2,
@@ -100,7 +100,7 @@ public class RayCastButton : MonoBehaviour
                     showBox = false;
                 }
             }
-            if (GUI.Button(crashMessageBtn2, crashMesgBtnTexture2, Style))
+            if (GUI.Button(crashMessageBtn2, crashMesgBtnTexture2, buttonStyle))
             {
                 if (Input.touchCount == 1)
                 {
@@ -118,7 +118,7 @@ public class RayCastButton : MonoBehaviour
                     Application.LoadLevel("LevelSelection");
                 }
             }
-            if (GUI.Button(crashMessageBtn3, crashMesgBtnTexture3, Style))
+            if (GUI.Button(crashMessageBtn3, crashMesgBtnTexture3, buttonStyle))
             {
                 if (Input.touchCount == 1)
                 {
@@ -358,7 +358,6 @@ public class RayCastButton : MonoBehaviour
 
                 }
 
-                GameObject carStrip2 = GameObject.Find("CarStrip");
                 if (Buttonhit.collider.tag == "CSRightSelect")
                 {
                     if (!soundSettings.isMusicOn)
