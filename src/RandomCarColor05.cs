@@ -39,34 +39,34 @@ public class RandomCarColor05 : MonoBehaviour
 	{
 		// The integer overload excludes the upper bound, so the result is 0 to 6 with one value
 		// per palette entry.
-		int num = UnityEngine.Random.Range(0, 7);
-		if (num == 0)
+		int colourIndex = UnityEngine.Random.Range(0, 7);
+		if (colourIndex == 0)
 		{
 			// Index 1 is the second material slot. The renderer must have at least two materials
 			// or this throws.
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr1[0], (byte)rgbArr1[1], (byte)rgbArr1[2], (byte)rgbArr1[3]);
 		}
-		if (num == 1)
+		if (colourIndex == 1)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr2[0], (byte)rgbArr2[1], (byte)rgbArr2[2], (byte)rgbArr2[3]);
 		}
-		if (num == 2)
+		if (colourIndex == 2)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr3[0], (byte)rgbArr3[1], (byte)rgbArr3[2], (byte)rgbArr3[3]);
 		}
-		if (num == 3)
+		if (colourIndex == 3)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr4[0], (byte)rgbArr4[1], (byte)rgbArr4[2], (byte)rgbArr4[3]);
 		}
-		if (num == 4)
+		if (colourIndex == 4)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr5[0], (byte)rgbArr5[1], (byte)rgbArr5[2], (byte)rgbArr5[3]);
 		}
-		if (num == 5)
+		if (colourIndex == 5)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr6[0], (byte)rgbArr6[1], (byte)rgbArr6[2], (byte)rgbArr6[3]);
 		}
-		if (num == 6)
+		if (colourIndex == 6)
 		{
 			base.gameObject.renderer.materials[1].color = new Color32((byte)rgbArr7[0], (byte)rgbArr7[1], (byte)rgbArr7[2], (byte)rgbArr7[3]);
 		}

@@ -29,8 +29,8 @@ public class TimerLabel : MonoBehaviour
 	{
 		// The level number follows the 9-character "loadLevel" prefix, as LevelClear reads it.
 		string loadedLevelName = Application.loadedLevelName;
-		int num = int.Parse(loadedLevelName.Substring(9, loadedLevelName.Length - 9));
-		timeR = gameTimeAllowed[num - 1];
+		int level = int.Parse(loadedLevelName.Substring(9, loadedLevelName.Length - 9));
+		timeR = gameTimeAllowed[level - 1];
 	}
 
 	/// <summary>
