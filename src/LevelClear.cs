@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 [Serializable]
 public class LevelClear : MonoBehaviour
 {

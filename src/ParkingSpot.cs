@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// The level's parking spot, a trigger. It counts the wheels in it in MainController.wheelHit;
 /// LevelClear clears the level at four.

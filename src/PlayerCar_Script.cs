@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// The player's car. MainController.Start clears its inputs at each level.
 /// </summary>

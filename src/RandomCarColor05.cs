@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// Gives this car's second material one of seven opaque colours when it starts.
 /// </summary>

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// The level timer. timeR counts down from the seconds allowed for the level; LevelClear gives
 /// stars for the time used.

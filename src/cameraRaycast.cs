@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// The level camera's state. RayCastButton reads isCamMove when it swaps the gear displays.
 /// </summary>

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-#pragma warning disable 219
-
-
 /// <summary>
 /// The sound switch. While isMusicOn is true the scripts play no tap or level sounds.
 /// </summary>
