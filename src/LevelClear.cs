@@ -165,11 +165,9 @@ public class LevelClear : MonoBehaviour
 			}
 			lockKeyPrefix = "Lock";
 			starKeyPrefix = "Lock_";
-			string clearedLevelName = Application.loadedLevelName;
-			string clearedLevelNumber = clearedLevelName.Substring(9, clearedLevelName.Length - 9);
 			// Star key, for example "Lock_12". The unlock key for the following level is "Lock13".
-			string starKey = starKeyPrefix + clearedLevelNumber;
-			int nextLevel = int.Parse(clearedLevelNumber);
+			string starKey = starKeyPrefix + levelNumber;
+			int nextLevel = int.Parse(levelNumber);
 			nextLevel++;
 			string unlockKey = lockKeyPrefix + nextLevel;
 			// GetInt returns 0 for a missing key, so any first clear with at least one star is
